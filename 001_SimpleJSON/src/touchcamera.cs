@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class touchcamera : MonoBehaviour
+{
+	public Camera Camra;
+	private RaycastHit hit;
+	private Ray myRay;
+	public Touch touch;
+	private int myTouchCount;
+	public AudioClip adio;
+	// Use this for initialization
+	void Start ()
+	{
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		for (var i = 0; i < Input.touchCount; i++) {
+			touch = Input.GetTouch (i);
+			// Pressing only dims the button; the view changes on lift.
+			if (Input.GetTouch (i).phase == TouchPhase.Began) {
+				myRay = Camra.ScreenPointToRay (touch.position);
+				if (Physics.Raycast (myRay, out hit)) {
+					if (hit.collider.gameObject == this.gameObject) {
+						this.gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0.3f);
+					}
+				}
+			}
+			if (Input.GetTouch (i).phase == TouchPhase.Canceled || Input.GetTouch (i).phase == TouchPhase.Ended) {
+				// hit comes from an earlier Began raycast, so a lift anywhere counts if the press
+				// started here.
+				if (hit.collider != null && hit.collider.gameObject == this.gameObject) {
+					this.gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1f);
+					// Cycles cam 0→1→2→3→0; any other stored value is left unchanged.
+					if (PlayerPrefs.GetInt ("cam") == (int)0) {
+						PlayerPrefs.SetInt ("cam", (int)1);
+					} else if (PlayerPrefs.GetInt ("cam") == (int)1) {
+						PlayerPrefs.SetInt ("cam", (int)2);
+					} else if (PlayerPrefs.GetInt ("cam") == (int)2) {
+						PlayerPrefs.SetInt ("cam", (int)3);
+					} else if (PlayerPrefs.GetInt ("cam") == (int)3) {
+						PlayerPrefs.SetInt ("cam", (int)0);
+					}      
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class touchrace : MonoBehaviour
+{
+	public Camera Camra;
+	private RaycastHit hit;
+	private Ray myRay;
+	public Touch touch;
+	private int myTouchCount;
+	public AudioClip adio;
+	// Use this for initialization
+	void Start ()
+	{
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+
+		for (var i = 0; i < Input.touchCount; i++) {
+			touch = Input.GetTouch (i);
+			myRay = Camra.ScreenPointToRay (touch.position);
+			// The ray follows the finger each frame, so lifting off the button skips the reset.
+			if (Physics.Raycast (myRay, out hit)) {
+				if (Input.GetTouch (i).phase == TouchPhase.Began) {
+					if (hit.collider.gameObject == this.gameObject) {
+						this.gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0.3f);
+						// gearState 0 gives throttle 0, 1 gives 1, 2 gives -1; other values leave
+						// throttle unchanged.
+						if (PlayerPrefs.GetInt ("gearState") == (int)0) {
+							PlayerPrefs.SetFloat ("throttle", (float)0);
+						} else if (PlayerPrefs.GetInt ("gearState") == (int)1) {
+							PlayerPrefs.SetFloat ("throttle", (float)1);
+						} else if (PlayerPrefs.GetInt ("gearState") == (int)2) {
+							PlayerPrefs.SetFloat ("throttle", (float)-1);
+						}	
+					}
+				}
+				if (Input.GetTouch (i).phase == TouchPhase.Canceled || Input.GetTouch (i).phase == TouchPhase.Ended) {
+					if (hit.collider.gameObject == this.gameObject) {
+						this.gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1f);
+						// Throttle stays set while held and returns to zero whatever the gear.
+						PlayerPrefs.SetFloat ("throttle", (float)0);
+					}
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,351 @@
+using System;
+using UnityEngine;
+
+[Serializable, AddComponentMenu("Camera-Control/Smooth Follow")]
+public class SmoothFollow : MonoBehaviour
+{
+	public SmoothFollow()
+	{
+		this.heightDamping = 2f;
+		this.rotationDamping = 3;
+	}
+
+	public virtual void Awake()
+	{
+	}
+
+	// Use this for initialization
+	public virtual void Start()
+	{
+		global::UnityEngine.PlayerPrefs.SetInt("change", 1);
+		global::UnityEngine.PlayerPrefs.SetInt("selectionOn", 0);
+		global::UnityEngine.PlayerPrefs.SetInt("targetfirst", 0);
+		global::UnityEngine.PlayerPrefs.SetInt("cam", 0);
+		// PlayerPrefs persist between runs, so these keys are reset here; "change" = 1 makes the
+		// first Update activate the chosen vehicle, and "cam" = 0 starts in the far view.
+		global::UnityEngine.PlayerPrefs.SetInt("currentTruck", global::UnityEngine.PlayerPrefs.GetInt("Vehicle"));
+		// Assumes at least four trucks. Each truck's grandchild stays hidden until set_truck_true
+		// turns it on for the chosen one.
+		for (int i = 0; i < 4; i++)
+		{
+			this.trucks[i].transform.GetChild(0).GetChild(0).gameObject.SetActive(false);
+		}
+	}
+
+	/// <summary>
+	/// Parks every truck: its Truck script is off and the body is kinematic with no gravity, so it
+	/// neither drives nor falls. The Truck and Rigidbody sit on child 0, not the root.
+	/// </summary>
+	public virtual void set_trucks_false()
+	{
+		for (int i = 0; i < 4; i++)
+		{
+			((global::Truck)this.trucks[i].transform.GetChild(0).GetComponent(typeof(global::Truck))).enabled = false;
+			((global::UnityEngine.Component)this.trucks[i].transform.GetChild(0)).GetComponent<Rigidbody>().isKinematic = true;
+			((global::UnityEngine.Component)this.trucks[i].transform.GetChild(0)).GetComponent<Rigidbody>().useGravity = false;
+		}
+	}
+
+	public virtual void set_truck_true(int i)
+	{
+		((global::Truck)this.trucks[i].transform.GetChild(0).GetComponent(typeof(global::Truck))).enabled = true;
+		((global::UnityEngine.Component)this.trucks[i].transform.GetChild(0)).GetComponent<Rigidbody>().isKinematic = false;
+		((global::UnityEngine.Component)this.trucks[i].transform.GetChild(0)).GetComponent<Rigidbody>().useGravity = true;
+		((global::UnityEngine.Component)((global::UnityEngine.Component)this.trucks[i].transform.GetChild(0)).transform.GetChild(0)).gameObject.SetActive(true);
+		((global::SoundController1)((global::UnityEngine.Component)this.trucks[i].transform.GetChild(0)).GetComponent(typeof(global::SoundController1))).enabled = true;
+	}
+
+	/// <summary>
+	/// Same parking for cars, whose Car and Rigidbody sit on the root object; assumes at least six
+	/// cars.
+	/// </summary>
+	public virtual void set_cars_false()
+	{
+		for (int i = 0; i < 6; i++)
+		{
+			((global::Car)this.cars[i].transform.GetComponent(typeof(global::Car))).enabled = false;
+			this.cars[i].transform.GetComponent<Rigidbody>().isKinematic = true;
+			this.cars[i].transform.GetComponent<Rigidbody>().useGravity = false;
+		}
+	}
+
+	public virtual void set_car_true(int i)
+	{
+		((global::Car)this.cars[i].transform.GetComponent(typeof(global::Car))).enabled = true;
+		this.cars[i].transform.GetComponent<Rigidbody>().isKinematic = false;
+		this.cars[i].transform.GetComponent<Rigidbody>().useGravity = true;
+		// The chosen car always drives with mass 500.
+		this.cars[i].transform.GetComponent<Rigidbody>().mass = 500f;
+	}
+
+	// Update is called once per frame
+	public virtual void Update()
+	{
+		// During selection the target is looked up by tag every frame, and "cam" is forced to 2
+		// for the close view.
+		if (global::UnityEngine.PlayerPrefs.GetInt("selectionOn") == 1)
+		{
+			this.target = global::UnityEngine.GameObject.FindGameObjectWithTag("target").transform;
+			global::UnityEngine.PlayerPrefs.SetInt("targetfirst", 0);
+			global::UnityEngine.PlayerPrefs.SetInt("cam", 2);
+		}
+		else if (global::UnityEngine.PlayerPrefs.GetInt("targetfirst") == 0)
+		{
+			// "Vehicle" 1–4 picks trucks[0..3] and 5–10 picks cars[0..5]; followpoints[Vehicle -
+			// 1] is the target. Any other value keeps the previous target.
+			if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 1)
+			{
+				this.target = this.followpoints[0].transform;
+				if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+				{
+					// Cleared first so the park/enable below runs once per change, not every
+					// frame.
+					global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+					this.set_cars_false();
+					this.set_trucks_false();
+					// Enabling comes after both park calls; otherwise the chosen vehicle would be
+					// parked again.
+					this.set_truck_true(0);
+				}
+			}
+			else
+			{
+				if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 2)
+				{
+					this.target = this.followpoints[1].transform;
+					if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+					{
+						global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+						this.set_cars_false();
+						this.set_trucks_false();
+						this.set_truck_true(1);
+					}
+				}
+				else
+				{
+					if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 3)
+					{
+						this.target = this.followpoints[2].transform;
+						if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+						{
+							global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+							this.set_cars_false();
+							this.set_trucks_false();
+							this.set_truck_true(2);
+						}
+					}
+					else
+					{
+						if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 4)
+						{
+							this.target = this.followpoints[3].transform;
+							if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+							{
+								global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+								this.set_cars_false();
+								this.set_trucks_false();
+								this.set_truck_true(3);
+							}
+						}
+						else
+						{
+							if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 5)
+							{
+								this.target = this.followpoints[4].transform;
+								if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+								{
+									global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+									this.set_trucks_false();
+									this.set_cars_false();
+									this.set_car_true(0);
+								}
+							}
+							else
+							{
+								if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 6)
+								{
+									this.target = this.followpoints[5].transform;
+									if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+									{
+										global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+										this.set_trucks_false();
+										this.set_cars_false();
+										this.set_car_true(1);
+									}
+								}
+								else
+								{
+									if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 7)
+									{
+										this.target = this.followpoints[6].transform;
+										if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+										{
+											global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+											this.set_trucks_false();
+											this.set_cars_false();
+											this.set_car_true(2);
+										}
+									}
+									else
+									{
+										if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 8)
+										{
+											this.target = this.followpoints[7].transform;
+											if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+											{
+												global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+												this.set_trucks_false();
+												this.set_cars_false();
+												this.set_car_true(3);
+											}
+										}
+										else
+										{
+											if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 9)
+											{
+												this.target = this.followpoints[8].transform;
+												if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+												{
+													global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+													this.set_trucks_false();
+													this.set_cars_false();
+													this.set_car_true(4);
+												}
+											}
+											else if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 10)
+											{
+												this.target = this.followpoints[9].transform;
+												if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+												{
+													global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+													this.set_trucks_false();
+													this.set_cars_false();
+													this.set_car_true(5);
+												}
+											}
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+		// Early out if we don't have a target
+		if (!this.target)
+		{
+			return;
+		}
+		// The yaw uses last frame's side; side changes below take effect on the next frame.
+		float y = this.target.eulerAngles.y + this.side;
+		float a = this.target.position.y + this.height;
+		float y2 = ((global::UnityEngine.Component)this).transform.eulerAngles.y;
+		float y3 = ((global::UnityEngine.Component)this).transform.position.y;
+		if (global::UnityEngine.PlayerPrefs.GetInt("cam") == 0)
+		{
+			this.distance = 45f;
+			this.height = 13f;
+			if (global::UnityEngine.PlayerPrefs.GetInt("selectionOn") == 0)
+			{
+				this.side = 0;
+			}
+			else
+			{
+				// Orbits 0.5° per frame; at 60 fps that is 30°/s, a full turn in 12 s.
+				this.side += 0.5f;
+			}
+			// Recomputed because height was just changed; the value above used the old height.
+			a = this.target.position.y + this.height;
+		}
+		if (global::UnityEngine.PlayerPrefs.GetInt("cam") == 1)
+		{
+			this.distance = 22f;
+			this.height = 22f;
+			if (global::UnityEngine.PlayerPrefs.GetInt("selectionOn") == 0)
+			{
+				this.side = -90f;
+			}
+			else
+			{
+				this.side += 0.5f;
+			}
+			a = this.target.position.y + this.height;
+		}
+		if (global::UnityEngine.PlayerPrefs.GetInt("cam") == 2)
+		{
+			// Cars (Vehicle 5 and up) get a lower, closer view than trucks.
+			if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") >= 5)
+			{
+				this.distance = 10f;
+				this.height = 2.5f;
+				if (global::UnityEngine.PlayerPrefs.GetInt("selectionOn") == 0)
+				{
+					this.side = 0;
+				}
+				else
+				{
+					this.side += 0.5f;
+				}
+				a = this.target.position.y + this.height;
+			}
+			if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") < 5)
+			{
+				this.distance = 15f;
+				this.height = 12.5f;
+				if (global::UnityEngine.PlayerPrefs.GetInt("selectionOn") == 0)
+				{
+					this.side = 0;
+				}
+				else
+				{
+					this.side += 0.5f;
+				}
+				a = this.target.position.y + this.height;
+			}
+		}
+		if (global::UnityEngine.PlayerPrefs.GetInt("cam") == 3)
+		{
+			this.distance = 22f;
+			this.height = 10f;
+			// The showcase view never orbits, even during selection.
+			this.side = 0;
+			a = this.target.position.y + this.height;
+		}
+		// Moves a fraction of the remaining angle each frame, by the shortest way around; with
+		// damping 3 at 0.02 s per frame, 6% of the gap.
+		y2 = global::UnityEngine.Mathf.LerpAngle(y2, y, this.rotationDamping * global::UnityEngine.Time.deltaTime);
+		y3 = global::UnityEngine.Mathf.Lerp(y3, a, this.heightDamping * global::UnityEngine.Time.deltaTime);
+		global::UnityEngine.Quaternion quaternion = global::UnityEngine.Quaternion.Euler(0f, y2, 0f);
+		((global::UnityEngine.Component)this).transform.position = this.target.position;
+		((global::UnityEngine.Component)this).transform.position -= quaternion * global::UnityEngine.Vector3.forward * this.distance;
+		global::UnityEngine.Vector3 vector = ((global::UnityEngine.Component)this).transform.position;
+		vector.y = y3;
+		((global::UnityEngine.Component)this).transform.position = vector;
+		((global::UnityEngine.Component)this).transform.LookAt(this.target);
+	}
+
+	public global::UnityEngine.Transform target;
+
+	public global::UnityEngine.GameObject[] cars;
+
+	public global::UnityEngine.GameObject carsprite;
+
+	public global::UnityEngine.GameObject[] trucks;
+
+	public global::UnityEngine.GameObject man;
+
+	public global::UnityEngine.GameObject rescue_man;
+
+	public global::UnityEngine.GameObject[] followpoints;
+
+	public float distance;
+
+	public float height;
+
+	public float heightDamping;
+
+	public int rotationDamping;
+
+	public float side;
+}
