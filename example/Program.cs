@@ -41,9 +41,9 @@ public static class Program
 					if (word[2].Contains(".")) PlayerPrefs.SetFloat(word[1], float.Parse(word[2]));
 					else PlayerPrefs.SetInt(word[1], int.Parse(word[2]));
 					break;
-				case "move": Object(word[1]).transform.position = new Vector3(float.Parse(word[2]), float.Parse(word[3]), float.Parse(word[4])); break;
+				case "move": Scene.Object(word[1]).transform.position = new Vector3(float.Parse(word[2]), float.Parse(word[3]), float.Parse(word[4])); break;
 				case "wait": Scene.Wait(float.Parse(word[1])); break;
-				case "show": Show(Object(word[1])); break;
+				case "show": Show(Scene.Object(word[1])); break;
 				case "key":
 					Host.KeyDown((KeyCode)Enum.Parse(typeof(KeyCode), word[1]));
 					Console.WriteLine("back key pressed: " + new Utils().isBackKeyPressed());
@@ -66,13 +66,6 @@ public static class Program
 		}
 		if (Time.timeScale != scale) Console.WriteLine("time scale: " + (scale = Time.timeScale));
 		if (Host.levelAsked != null) Console.WriteLine("load: " + Host.levelAsked);
-	}
-
-	static GameObject Object(string name)
-	{
-		GameObject go = Host.Find(name);
-		if (go == null) throw new ArgumentException("no object named " + name);
-		return go;
 	}
 
 	// The object's place and the state that the game's components change on it.

@@ -187,13 +187,15 @@ public static class Scene
 		return go;
 	}
 
-	// Where the named object shows on the screen, through the HUD camera.
-	static Vector3 OnScreen(string name)
+	public static GameObject Object(string name)
 	{
 		GameObject go = Host.Find(name);
 		if (go == null) throw new ArgumentException("no object named " + name);
-		return hud.WorldToScreenPoint(go.transform.position);
+		return go;
 	}
+
+	// Where the named object shows on the screen, through the HUD camera.
+	static Vector3 OnScreen(string name) { return hud.WorldToScreenPoint(Object(name).transform.position); }
 
 	// A finger goes down (Began) or up (Ended) on the named object, for one frame.
 	public static void Touch(string name, TouchPhase phase)
