@@ -33,9 +33,9 @@ public static class Program
 		{
 			switch (word[0])
 			{
-				case "tap": Scene.Touch(word[1], TouchPhase.Began); Scene.Touch(word[1], TouchPhase.Ended); break;
-				case "press": Scene.Touch(word[1], TouchPhase.Began); break;
-				case "lift": Scene.Touch(word[1], TouchPhase.Ended); break;
+				case "tap": Scene.Touch(word[1], TouchPhase.Began, Finger(word)); Scene.Touch(word[1], TouchPhase.Ended, Finger(word)); break;
+				case "press": Scene.Touch(word[1], TouchPhase.Began, Finger(word)); break;
+				case "lift": Scene.Touch(word[1], TouchPhase.Ended, Finger(word)); break;
 				case "click": Scene.Click(word[1]); break;
 				case "set":
 					if (word[2].Contains(".")) PlayerPrefs.SetFloat(word[1], float.Parse(word[2]));
@@ -67,6 +67,9 @@ public static class Program
 		if (Time.timeScale != scale) Console.WriteLine("time scale: " + (scale = Time.timeScale));
 		if (Host.levelAsked != null) Console.WriteLine("load: " + Host.levelAsked);
 	}
+
+	// The finger a touch command names after the object, 0 if none.
+	static int Finger(string[] word) { return word.Length > 2 ? int.Parse(word[2]) : 0; }
 
 	// The object's place and the state that the game's components change on it.
 	static void Show(GameObject go)

@@ -140,6 +140,11 @@ public static class Scene
 			loop.target[i] = point.transform;
 		}
 		Host.Add<Collider>(Make("roadblock", -300, 0, 0, null, "Collider"));
+		// A second traffic car, standing off the loop, to move into the first one's way.
+		GameObject second = Make("traffic2", -400, 0, 100);
+		Host.Add<Collider>(second);
+		Host.Add<Rigidbody>(second);
+		Host.Add<waypoints>(second).target = loop.target;
 
 		// A painted car with its blob shadow.
 		GameObject painted = Make("paintcar", 0, 0, 500);
@@ -197,10 +202,10 @@ public static class Scene
 	// Where the named object shows on the screen, through the HUD camera.
 	static Vector3 OnScreen(string name) { return hud.WorldToScreenPoint(Object(name).transform.position); }
 
-	// A finger goes down (Began) or up (Ended) on the named object, for one frame.
-	public static void Touch(string name, TouchPhase phase)
+	// A finger (0 unless given) goes down (Began) or up (Ended) on the named object, for one frame.
+	public static void Touch(string name, TouchPhase phase, int finger = 0)
 	{
-		Host.AddTouch(OnScreen(name), phase);
+		Host.AddTouch(OnScreen(name), phase, finger);
 		Host.Frame();
 	}
 

@@ -141,6 +141,11 @@ public class JobTests
 		Scene.Touch("brake", TouchPhase.Ended);
 		Assert.Equal(0, PlayerPrefs.GetFloat("brake"));
 		Assert.Equal(1, O("brake").GetComponent<SpriteRenderer>().color.a);
+		// The finger slides off the pedal before it lifts.
+		Scene.Touch("brake", TouchPhase.Began);
+		Scene.Touch("race", TouchPhase.Ended);
+		Assert.Equal(0, PlayerPrefs.GetFloat("brake"));
+		Assert.Equal(1, O("brake").GetComponent<SpriteRenderer>().color.a);
 	}
 
 	[Fact]
@@ -153,6 +158,12 @@ public class JobTests
 		Assert.Equal(3, PlayerPrefs.GetInt("cam"));
 		Scene.Touch("camera", TouchPhase.Ended);
 		Assert.Equal(0, PlayerPrefs.GetInt("cam"));
+		// A second finger taps it while the first holds the pedal; the first one's lift is no tap.
+		Scene.Touch("race", TouchPhase.Began, 0);
+		Scene.Touch("camera", TouchPhase.Began, 1);
+		Scene.Touch("camera", TouchPhase.Ended, 1);
+		Scene.Touch("race", TouchPhase.Ended, 0);
+		Assert.Equal(1, PlayerPrefs.GetInt("cam"));
 	}
 
 	[Fact]
@@ -163,6 +174,9 @@ public class JobTests
 		Scene.Touch("race", TouchPhase.Began);
 		Assert.Equal(-1, PlayerPrefs.GetFloat("throttle"));
 		Scene.Touch("race", TouchPhase.Ended);
+		Assert.Equal(0, PlayerPrefs.GetFloat("throttle"));
+		Scene.Touch("race", TouchPhase.Began);
+		Scene.Touch("brake", TouchPhase.Ended);
 		Assert.Equal(0, PlayerPrefs.GetFloat("throttle"));
 	}
 
@@ -178,6 +192,13 @@ public class JobTests
 		O("roadblock").transform.position = new Vector3(-200, 0, 10);
 		float z = O("traffic").transform.position.z;
 		Scene.Wait(1);
+		Assert.Equal(5, O("traffic").GetComponent<Rigidbody>().drag);
+		Assert.Equal(z, O("traffic").transform.position.z);
+		// Another traffic car ahead stops it too.
+		Start("Level1", 1);
+		O("traffic2").transform.position = new Vector3(-200, 0, 10);
+		z = O("traffic").transform.position.z;
+		Host.Frame();
 		Assert.Equal(5, O("traffic").GetComponent<Rigidbody>().drag);
 		Assert.Equal(z, O("traffic").transform.position.z);
 	}

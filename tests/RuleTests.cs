@@ -98,6 +98,12 @@ public class RuleTests
 		Near(new Vector3(102.5889f, 0, O("RaceCamera").transform.position.z + 20), O("racecar2").transform.position);
 		Assert.Equal(0, PlayerPrefs.GetInt("carcol"));
 		Assert.Null(Host.levelAsked);
+		// A second crash runs ahead from the car again, not from where the first one stopped.
+		float z = O("racecar2").transform.position.z;
+		Host.Frame();
+		PlayerPrefs.SetInt("carcol", 1);
+		Host.Frame();
+		Near(new Vector3(102.5889f, 0, z + 20), O("racecar2").transform.position);
 	}
 
 	[Fact]

@@ -69,6 +69,7 @@ public class SmoothFollowCSharp : MonoBehaviour
         {
             // Only height and z follow the target, and the camera's x stays where it is.
             transform.position = new Vector3(transform.position.x, height, target.position.z - distance);
+            dist = 0;
         }
         if (PlayerPrefs.GetInt("carcol") == 1)
         {

@@ -13,7 +13,7 @@ public class touchbrake: MonoBehaviour
 	public Touch touch;
 	
 	
-	private int myTouchCount;
+	private int myTouchCount = -1;
 	public AudioClip adio;
 	
 	// Use this for initialization
@@ -28,16 +28,19 @@ public class touchbrake: MonoBehaviour
 			touch = Input.GetTouch(i);
 			myRay = Camra.ScreenPointToRay(touch.position);
 			
-			if (Physics.Raycast(myRay, out hit))
+			// A press must be on the pedal; a lift counts for the finger that pressed, on or off it.
+			if (Physics.Raycast(myRay, out hit) || touch.phase != TouchPhase.Began)
 			{
 				if (Input.GetTouch(i).phase == TouchPhase.Began)
 				{
 					if (hit.collider.gameObject == gameObject) {
 						gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0.3f);
 						PlayerPrefs.SetFloat("brake", 1);
+						myTouchCount = touch.fingerId;
 					}		
 				}else if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled){
-					if (hit.collider.gameObject == gameObject) {
+					if (touch.fingerId == myTouchCount) {
+						myTouchCount = -1;
 						gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 						PlayerPrefs.SetFloat("brake", 0);
 					}	

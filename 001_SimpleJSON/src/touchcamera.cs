@@ -6,7 +6,7 @@ public class touchcamera : MonoBehaviour
 	private RaycastHit hit;
 	private Ray myRay;
 	public Touch touch;
-	private int myTouchCount;
+	private int myTouchCount = -1;
 	public AudioClip adio;
 	// Use this for initialization
 	void Start ()
@@ -25,13 +25,14 @@ public class touchcamera : MonoBehaviour
 				if (Physics.Raycast (myRay, out hit)) {
 					if (hit.collider.gameObject == this.gameObject) {
 						this.gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0.3f);
+						myTouchCount = touch.fingerId;
 					}
 				}
 			}
 			if (Input.GetTouch (i).phase == TouchPhase.Canceled || Input.GetTouch (i).phase == TouchPhase.Ended) {
-				// hit comes from an earlier Began raycast, so a lift anywhere counts if the press
-				// started here.
-				if (hit.collider != null && hit.collider.gameObject == this.gameObject) {
+				// The finger that pressed here counts wherever it lifts; other fingers don't.
+				if (touch.fingerId == myTouchCount) {
+					myTouchCount = -1;
 					this.gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1f);
 					// Cycles cam 0→1→2→3→0; any other stored value is left unchanged.
 					if (PlayerPrefs.GetInt ("cam") == (int)0) {

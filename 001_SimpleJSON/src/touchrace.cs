@@ -6,7 +6,7 @@ public class touchrace : MonoBehaviour
 	private RaycastHit hit;
 	private Ray myRay;
 	public Touch touch;
-	private int myTouchCount;
+	private int myTouchCount = -1;
 	public AudioClip adio;
 	// Use this for initialization
 	void Start ()
@@ -21,11 +21,12 @@ public class touchrace : MonoBehaviour
 		for (var i = 0; i < Input.touchCount; i++) {
 			touch = Input.GetTouch (i);
 			myRay = Camra.ScreenPointToRay (touch.position);
-			// The ray follows the finger each frame, so lifting off the button skips the reset.
-			if (Physics.Raycast (myRay, out hit)) {
+			// A press must be on the button; a lift counts for the finger that pressed, on or off it.
+			if (Physics.Raycast (myRay, out hit) || touch.phase != TouchPhase.Began) {
 				if (Input.GetTouch (i).phase == TouchPhase.Began) {
 					if (hit.collider.gameObject == this.gameObject) {
 						this.gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0.3f);
+						myTouchCount = touch.fingerId;
 						// gearState 0 gives throttle 0, 1 gives 1, 2 gives -1; other values leave
 						// throttle unchanged.
 						if (PlayerPrefs.GetInt ("gearState") == (int)0) {
@@ -38,7 +39,8 @@ public class touchrace : MonoBehaviour
 					}
 				}
 				if (Input.GetTouch (i).phase == TouchPhase.Canceled || Input.GetTouch (i).phase == TouchPhase.Ended) {
-					if (hit.collider.gameObject == this.gameObject) {
+					if (touch.fingerId == myTouchCount) {
+						myTouchCount = -1;
 						this.gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1f);
 						// Throttle stays set while held and returns to zero whatever the gear.
 						PlayerPrefs.SetFloat ("throttle", (float)0);

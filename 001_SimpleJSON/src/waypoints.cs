@@ -35,7 +35,7 @@ public class waypoints : MonoBehaviour {
 		// The ray starts inc units up (1.0 for car_11, 0.3 otherwise) and reaches 500 units.
 		if (Physics.Raycast(transform.position + Vector3.up*inc, transform.forward, out hit, 500)){
 			Debug.DrawLine (transform.position + Vector3.up*inc, hit.point, Color.blue);
-			if ((hit.collider.tag == "Collider" || hit.collider.tag == "Traffic") || hit.collider.tag == "truck" || hit.collider.tag == "back"|| hit.collider.name == "polySurface5" || hit.collider.name == "polySurface26" || hit.collider.name == "polySurface6" || hit.collider.name == "apolySurface27"){
+			if ((hit.collider.tag == "Collider" || hit.collider.tag == "traffic") || hit.collider.tag == "truck" || hit.collider.tag == "back"|| hit.collider.name == "polySurface5" || hit.collider.name == "polySurface26" || hit.collider.name == "polySurface6" || hit.collider.name == "apolySurface27"){
 				Debug.Log (hit.collider.gameObject.name);
 				move(false);
 			}

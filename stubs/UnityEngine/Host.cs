@@ -46,7 +46,7 @@ namespace UnityEngine
 
 		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 
-		public static void AddTouch(Vector3 position, TouchPhase phase) { Input.touches.Add(new Touch { position = new Vector2(position.x, position.y), phase = phase }); }
+		public static void AddTouch(Vector3 position, TouchPhase phase, int finger = 0) { Input.touches.Add(new Touch { position = new Vector2(position.x, position.y), phase = phase, fingerId = finger }); }
 
 		public static void MouseUp(Vector3 position) { Input.mousePosition = position; Input.mouseUp = true; }
 
