@@ -17,13 +17,13 @@ public class SmoothFollow : MonoBehaviour
 	// Use this for initialization
 	public virtual void Start()
 	{
-		global::UnityEngine.PlayerPrefs.SetInt("change", 1);
-		global::UnityEngine.PlayerPrefs.SetInt("selectionOn", 0);
-		global::UnityEngine.PlayerPrefs.SetInt("targetfirst", 0);
-		global::UnityEngine.PlayerPrefs.SetInt("cam", 0);
+		PlayerPrefs.SetInt("change", 1);
+		PlayerPrefs.SetInt("selectionOn", 0);
+		PlayerPrefs.SetInt("targetfirst", 0);
+		PlayerPrefs.SetInt("cam", 0);
 		// PlayerPrefs persist between runs, so these keys are reset here; "change" = 1 makes the
 		// first Update activate the chosen vehicle, and "cam" = 0 starts in the far view.
-		global::UnityEngine.PlayerPrefs.SetInt("currentTruck", global::UnityEngine.PlayerPrefs.GetInt("Vehicle"));
+		PlayerPrefs.SetInt("currentTruck", PlayerPrefs.GetInt("Vehicle"));
 		// Assumes at least four trucks. Each truck's grandchild stays hidden until set_truck_true
 		// turns it on for the chosen one.
 		for (int i = 0; i < 4; i++)
@@ -40,19 +40,19 @@ public class SmoothFollow : MonoBehaviour
 	{
 		for (int i = 0; i < 4; i++)
 		{
-			((global::Truck)this.trucks[i].transform.GetChild(0).GetComponent(typeof(global::Truck))).enabled = false;
-			((global::UnityEngine.Component)this.trucks[i].transform.GetChild(0)).GetComponent<Rigidbody>().isKinematic = true;
-			((global::UnityEngine.Component)this.trucks[i].transform.GetChild(0)).GetComponent<Rigidbody>().useGravity = false;
+			this.trucks[i].transform.GetChild(0).GetComponent<Truck>().enabled = false;
+			this.trucks[i].transform.GetChild(0).GetComponent<Rigidbody>().isKinematic = true;
+			this.trucks[i].transform.GetChild(0).GetComponent<Rigidbody>().useGravity = false;
 		}
 	}
 
 	public virtual void set_truck_true(int i)
 	{
-		((global::Truck)this.trucks[i].transform.GetChild(0).GetComponent(typeof(global::Truck))).enabled = true;
-		((global::UnityEngine.Component)this.trucks[i].transform.GetChild(0)).GetComponent<Rigidbody>().isKinematic = false;
-		((global::UnityEngine.Component)this.trucks[i].transform.GetChild(0)).GetComponent<Rigidbody>().useGravity = true;
-		((global::UnityEngine.Component)((global::UnityEngine.Component)this.trucks[i].transform.GetChild(0)).transform.GetChild(0)).gameObject.SetActive(true);
-		((global::SoundController1)((global::UnityEngine.Component)this.trucks[i].transform.GetChild(0)).GetComponent(typeof(global::SoundController1))).enabled = true;
+		this.trucks[i].transform.GetChild(0).GetComponent<Truck>().enabled = true;
+		this.trucks[i].transform.GetChild(0).GetComponent<Rigidbody>().isKinematic = false;
+		this.trucks[i].transform.GetChild(0).GetComponent<Rigidbody>().useGravity = true;
+		this.trucks[i].transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
+		this.trucks[i].transform.GetChild(0).GetComponent<SoundController1>().enabled = true;
 	}
 
 	/// <summary>
@@ -63,7 +63,7 @@ public class SmoothFollow : MonoBehaviour
 	{
 		for (int i = 0; i < 6; i++)
 		{
-			((global::Car)this.cars[i].transform.GetComponent(typeof(global::Car))).enabled = false;
+			this.cars[i].transform.GetComponent<Car>().enabled = false;
 			this.cars[i].transform.GetComponent<Rigidbody>().isKinematic = true;
 			this.cars[i].transform.GetComponent<Rigidbody>().useGravity = false;
 		}
@@ -71,7 +71,7 @@ public class SmoothFollow : MonoBehaviour
 
 	public virtual void set_car_true(int i)
 	{
-		((global::Car)this.cars[i].transform.GetComponent(typeof(global::Car))).enabled = true;
+		this.cars[i].transform.GetComponent<Car>().enabled = true;
 		this.cars[i].transform.GetComponent<Rigidbody>().isKinematic = false;
 		this.cars[i].transform.GetComponent<Rigidbody>().useGravity = true;
 		// The chosen car always drives with mass 500.
@@ -83,24 +83,24 @@ public class SmoothFollow : MonoBehaviour
 	{
 		// During selection the target is looked up by tag every frame, and "cam" is forced to 2
 		// for the close view.
-		if (global::UnityEngine.PlayerPrefs.GetInt("selectionOn") == 1)
+		if (PlayerPrefs.GetInt("selectionOn") == 1)
 		{
-			this.target = global::UnityEngine.GameObject.FindGameObjectWithTag("target").transform;
-			global::UnityEngine.PlayerPrefs.SetInt("targetfirst", 0);
-			global::UnityEngine.PlayerPrefs.SetInt("cam", 2);
+			this.target = GameObject.FindGameObjectWithTag("target").transform;
+			PlayerPrefs.SetInt("targetfirst", 0);
+			PlayerPrefs.SetInt("cam", 2);
 		}
-		else if (global::UnityEngine.PlayerPrefs.GetInt("targetfirst") == 0)
+		else if (PlayerPrefs.GetInt("targetfirst") == 0)
 		{
 			// "Vehicle" 1–4 picks trucks[0..3] and 5–10 picks cars[0..5]; followpoints[Vehicle -
 			// 1] is the target. Any other value keeps the previous target.
-			if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 1)
+			if (PlayerPrefs.GetInt("Vehicle") == 1)
 			{
 				this.target = this.followpoints[0].transform;
-				if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+				if (PlayerPrefs.GetInt("change") == 1)
 				{
 					// Cleared first so the park/enable below runs once per change, not every
 					// frame.
-					global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+					PlayerPrefs.SetInt("change", 0);
 					this.set_cars_false();
 					this.set_trucks_false();
 					// Enabling comes after both park calls; otherwise the chosen vehicle would be
@@ -110,12 +110,12 @@ public class SmoothFollow : MonoBehaviour
 			}
 			else
 			{
-				if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 2)
+				if (PlayerPrefs.GetInt("Vehicle") == 2)
 				{
 					this.target = this.followpoints[1].transform;
-					if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+					if (PlayerPrefs.GetInt("change") == 1)
 					{
-						global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+						PlayerPrefs.SetInt("change", 0);
 						this.set_cars_false();
 						this.set_trucks_false();
 						this.set_truck_true(1);
@@ -123,12 +123,12 @@ public class SmoothFollow : MonoBehaviour
 				}
 				else
 				{
-					if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 3)
+					if (PlayerPrefs.GetInt("Vehicle") == 3)
 					{
 						this.target = this.followpoints[2].transform;
-						if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+						if (PlayerPrefs.GetInt("change") == 1)
 						{
-							global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+							PlayerPrefs.SetInt("change", 0);
 							this.set_cars_false();
 							this.set_trucks_false();
 							this.set_truck_true(2);
@@ -136,12 +136,12 @@ public class SmoothFollow : MonoBehaviour
 					}
 					else
 					{
-						if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 4)
+						if (PlayerPrefs.GetInt("Vehicle") == 4)
 						{
 							this.target = this.followpoints[3].transform;
-							if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+							if (PlayerPrefs.GetInt("change") == 1)
 							{
-								global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+								PlayerPrefs.SetInt("change", 0);
 								this.set_cars_false();
 								this.set_trucks_false();
 								this.set_truck_true(3);
@@ -149,12 +149,12 @@ public class SmoothFollow : MonoBehaviour
 						}
 						else
 						{
-							if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 5)
+							if (PlayerPrefs.GetInt("Vehicle") == 5)
 							{
 								this.target = this.followpoints[4].transform;
-								if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+								if (PlayerPrefs.GetInt("change") == 1)
 								{
-									global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+									PlayerPrefs.SetInt("change", 0);
 									this.set_trucks_false();
 									this.set_cars_false();
 									this.set_car_true(0);
@@ -162,12 +162,12 @@ public class SmoothFollow : MonoBehaviour
 							}
 							else
 							{
-								if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 6)
+								if (PlayerPrefs.GetInt("Vehicle") == 6)
 								{
 									this.target = this.followpoints[5].transform;
-									if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+									if (PlayerPrefs.GetInt("change") == 1)
 									{
-										global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+										PlayerPrefs.SetInt("change", 0);
 										this.set_trucks_false();
 										this.set_cars_false();
 										this.set_car_true(1);
@@ -175,12 +175,12 @@ public class SmoothFollow : MonoBehaviour
 								}
 								else
 								{
-									if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 7)
+									if (PlayerPrefs.GetInt("Vehicle") == 7)
 									{
 										this.target = this.followpoints[6].transform;
-										if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+										if (PlayerPrefs.GetInt("change") == 1)
 										{
-											global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+											PlayerPrefs.SetInt("change", 0);
 											this.set_trucks_false();
 											this.set_cars_false();
 											this.set_car_true(2);
@@ -188,12 +188,12 @@ public class SmoothFollow : MonoBehaviour
 									}
 									else
 									{
-										if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 8)
+										if (PlayerPrefs.GetInt("Vehicle") == 8)
 										{
 											this.target = this.followpoints[7].transform;
-											if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+											if (PlayerPrefs.GetInt("change") == 1)
 											{
-												global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+												PlayerPrefs.SetInt("change", 0);
 												this.set_trucks_false();
 												this.set_cars_false();
 												this.set_car_true(3);
@@ -201,23 +201,23 @@ public class SmoothFollow : MonoBehaviour
 										}
 										else
 										{
-											if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 9)
+											if (PlayerPrefs.GetInt("Vehicle") == 9)
 											{
 												this.target = this.followpoints[8].transform;
-												if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+												if (PlayerPrefs.GetInt("change") == 1)
 												{
-													global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+													PlayerPrefs.SetInt("change", 0);
 													this.set_trucks_false();
 													this.set_cars_false();
 													this.set_car_true(4);
 												}
 											}
-											else if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") == 10)
+											else if (PlayerPrefs.GetInt("Vehicle") == 10)
 											{
 												this.target = this.followpoints[9].transform;
-												if (global::UnityEngine.PlayerPrefs.GetInt("change") == 1)
+												if (PlayerPrefs.GetInt("change") == 1)
 												{
-													global::UnityEngine.PlayerPrefs.SetInt("change", 0);
+													PlayerPrefs.SetInt("change", 0);
 													this.set_trucks_false();
 													this.set_cars_false();
 													this.set_car_true(5);
@@ -240,13 +240,13 @@ public class SmoothFollow : MonoBehaviour
 		// The yaw uses last frame's side; side changes below take effect on the next frame.
 		float y = this.target.eulerAngles.y + this.side;
 		float a = this.target.position.y + this.height;
-		float y2 = ((global::UnityEngine.Component)this).transform.eulerAngles.y;
-		float y3 = ((global::UnityEngine.Component)this).transform.position.y;
-		if (global::UnityEngine.PlayerPrefs.GetInt("cam") == 0)
+		float y2 = this.transform.eulerAngles.y;
+		float y3 = this.transform.position.y;
+		if (PlayerPrefs.GetInt("cam") == 0)
 		{
 			this.distance = 45f;
 			this.height = 13f;
-			if (global::UnityEngine.PlayerPrefs.GetInt("selectionOn") == 0)
+			if (PlayerPrefs.GetInt("selectionOn") == 0)
 			{
 				this.side = 0;
 			}
@@ -258,11 +258,11 @@ public class SmoothFollow : MonoBehaviour
 			// Recomputed because height was just changed; the value above used the old height.
 			a = this.target.position.y + this.height;
 		}
-		if (global::UnityEngine.PlayerPrefs.GetInt("cam") == 1)
+		if (PlayerPrefs.GetInt("cam") == 1)
 		{
 			this.distance = 22f;
 			this.height = 22f;
-			if (global::UnityEngine.PlayerPrefs.GetInt("selectionOn") == 0)
+			if (PlayerPrefs.GetInt("selectionOn") == 0)
 			{
 				this.side = -90f;
 			}
@@ -272,14 +272,14 @@ public class SmoothFollow : MonoBehaviour
 			}
 			a = this.target.position.y + this.height;
 		}
-		if (global::UnityEngine.PlayerPrefs.GetInt("cam") == 2)
+		if (PlayerPrefs.GetInt("cam") == 2)
 		{
 			// Cars (Vehicle 5 and up) get a lower, closer view than trucks.
-			if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") >= 5)
+			if (PlayerPrefs.GetInt("Vehicle") >= 5)
 			{
 				this.distance = 10f;
 				this.height = 2.5f;
-				if (global::UnityEngine.PlayerPrefs.GetInt("selectionOn") == 0)
+				if (PlayerPrefs.GetInt("selectionOn") == 0)
 				{
 					this.side = 0;
 				}
@@ -289,11 +289,11 @@ public class SmoothFollow : MonoBehaviour
 				}
 				a = this.target.position.y + this.height;
 			}
-			if (global::UnityEngine.PlayerPrefs.GetInt("Vehicle") < 5)
+			if (PlayerPrefs.GetInt("Vehicle") < 5)
 			{
 				this.distance = 15f;
 				this.height = 12.5f;
-				if (global::UnityEngine.PlayerPrefs.GetInt("selectionOn") == 0)
+				if (PlayerPrefs.GetInt("selectionOn") == 0)
 				{
 					this.side = 0;
 				}
@@ -304,7 +304,7 @@ public class SmoothFollow : MonoBehaviour
 				a = this.target.position.y + this.height;
 			}
 		}
-		if (global::UnityEngine.PlayerPrefs.GetInt("cam") == 3)
+		if (PlayerPrefs.GetInt("cam") == 3)
 		{
 			this.distance = 22f;
 			this.height = 10f;
@@ -314,30 +314,30 @@ public class SmoothFollow : MonoBehaviour
 		}
 		// Moves a fraction of the remaining angle each frame, by the shortest way around; with
 		// damping 3 at 0.02 s per frame, 6% of the gap.
-		y2 = global::UnityEngine.Mathf.LerpAngle(y2, y, this.rotationDamping * global::UnityEngine.Time.deltaTime);
-		y3 = global::UnityEngine.Mathf.Lerp(y3, a, this.heightDamping * global::UnityEngine.Time.deltaTime);
-		global::UnityEngine.Quaternion quaternion = global::UnityEngine.Quaternion.Euler(0f, y2, 0f);
-		((global::UnityEngine.Component)this).transform.position = this.target.position;
-		((global::UnityEngine.Component)this).transform.position -= quaternion * global::UnityEngine.Vector3.forward * this.distance;
-		global::UnityEngine.Vector3 vector = ((global::UnityEngine.Component)this).transform.position;
+		y2 = Mathf.LerpAngle(y2, y, this.rotationDamping * Time.deltaTime);
+		y3 = Mathf.Lerp(y3, a, this.heightDamping * Time.deltaTime);
+		Quaternion quaternion = Quaternion.Euler(0f, y2, 0f);
+		this.transform.position = this.target.position;
+		this.transform.position -= quaternion * Vector3.forward * this.distance;
+		Vector3 vector = this.transform.position;
 		vector.y = y3;
-		((global::UnityEngine.Component)this).transform.position = vector;
-		((global::UnityEngine.Component)this).transform.LookAt(this.target);
+		this.transform.position = vector;
+		this.transform.LookAt(this.target);
 	}
 
-	public global::UnityEngine.Transform target;
+	public Transform target;
 
-	public global::UnityEngine.GameObject[] cars;
+	public GameObject[] cars;
 
-	public global::UnityEngine.GameObject carsprite;
+	public GameObject carsprite;
 
-	public global::UnityEngine.GameObject[] trucks;
+	public GameObject[] trucks;
 
-	public global::UnityEngine.GameObject man;
+	public GameObject man;
 
-	public global::UnityEngine.GameObject rescue_man;
+	public GameObject rescue_man;
 
-	public global::UnityEngine.GameObject[] followpoints;
+	public GameObject[] followpoints;
 
 	public float distance;
 

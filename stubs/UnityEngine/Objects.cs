@@ -55,8 +55,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 
-		public Component GetComponent(Type type) { return gameObject.components.Find(type.IsInstanceOfType); }
-
 		// This object's and every descendant's components of that type.
 		public Component[] GetComponentsInChildren(Type type)
 		{
