@@ -238,10 +238,10 @@ public class SmoothFollow : MonoBehaviour
 			return;
 		}
 		// The yaw uses last frame's side; side changes below take effect on the next frame.
-		float y = this.target.eulerAngles.y + this.side;
-		float a = this.target.position.y + this.height;
-		float y2 = this.transform.eulerAngles.y;
-		float y3 = this.transform.position.y;
+		float wantedRotationAngle = this.target.eulerAngles.y + this.side;
+		float wantedHeight = this.target.position.y + this.height;
+		float currentRotationAngle = this.transform.eulerAngles.y;
+		float currentHeight = this.transform.position.y;
 		if (PlayerPrefs.GetInt("cam") == 0)
 		{
 			this.distance = 45f;
@@ -256,7 +256,7 @@ public class SmoothFollow : MonoBehaviour
 				this.side += 0.5f;
 			}
 			// Recomputed because height was just changed; the value above used the old height.
-			a = this.target.position.y + this.height;
+			wantedHeight = this.target.position.y + this.height;
 		}
 		if (PlayerPrefs.GetInt("cam") == 1)
 		{
@@ -270,7 +270,7 @@ public class SmoothFollow : MonoBehaviour
 			{
 				this.side += 0.5f;
 			}
-			a = this.target.position.y + this.height;
+			wantedHeight = this.target.position.y + this.height;
 		}
 		if (PlayerPrefs.GetInt("cam") == 2)
 		{
@@ -287,7 +287,7 @@ public class SmoothFollow : MonoBehaviour
 				{
 					this.side += 0.5f;
 				}
-				a = this.target.position.y + this.height;
+				wantedHeight = this.target.position.y + this.height;
 			}
 			if (PlayerPrefs.GetInt("Vehicle") < 5)
 			{
@@ -301,7 +301,7 @@ public class SmoothFollow : MonoBehaviour
 				{
 					this.side += 0.5f;
 				}
-				a = this.target.position.y + this.height;
+				wantedHeight = this.target.position.y + this.height;
 			}
 		}
 		if (PlayerPrefs.GetInt("cam") == 3)
@@ -310,17 +310,17 @@ public class SmoothFollow : MonoBehaviour
 			this.height = 10f;
 			// The showcase view never orbits, even during selection.
 			this.side = 0;
-			a = this.target.position.y + this.height;
+			wantedHeight = this.target.position.y + this.height;
 		}
 		// Moves a fraction of the remaining angle each frame, by the shortest way around; with
 		// damping 3 at 0.02 s per frame, 6% of the gap.
-		y2 = Mathf.LerpAngle(y2, y, this.rotationDamping * Time.deltaTime);
-		y3 = Mathf.Lerp(y3, a, this.heightDamping * Time.deltaTime);
-		Quaternion quaternion = Quaternion.Euler(0f, y2, 0f);
+		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, this.rotationDamping * Time.deltaTime);
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, this.heightDamping * Time.deltaTime);
+		Quaternion currentRotation = Quaternion.Euler(0f, currentRotationAngle, 0f);
 		this.transform.position = this.target.position;
-		this.transform.position -= quaternion * Vector3.forward * this.distance;
+		this.transform.position -= currentRotation * Vector3.forward * this.distance;
 		Vector3 vector = this.transform.position;
-		vector.y = y3;
+		vector.y = currentHeight;
 		this.transform.position = vector;
 		this.transform.LookAt(this.target);
 	}
