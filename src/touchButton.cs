@@ -13,7 +13,7 @@ public class touchButton: MonoBehaviour
 	public GameObject[] gearPositions;
 	public GameObject pauseDialog;
 	
-	private int myTouchCount;
+	private int pressingTouchIndex;
 	public AudioClip adio;
 	
 	// Use this for initialization
@@ -53,9 +53,9 @@ public class touchButton: MonoBehaviour
 				if (touch.phase == TouchPhase.Began)
 				{
 					// Only the touch index that last began over a collider acts on release.
-					myTouchCount = i;
+					pressingTouchIndex = i;
 				}
-				if (myTouchCount == i) {
+				if (pressingTouchIndex == i) {
 					
 					if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled){
 						if (hit.collider.name == "pause") {

@@ -13,7 +13,7 @@ public class touchbrake: MonoBehaviour
 	public Touch touch;
 	
 	
-	private int myTouchCount = -1;
+	private int pressingFingerId = -1;
 	public AudioClip adio;
 	
 	// Use this for initialization
@@ -36,11 +36,11 @@ public class touchbrake: MonoBehaviour
 					if (hit.collider.gameObject == gameObject) {
 						gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0.3f);
 						PlayerPrefs.SetFloat("brake", 1);
-						myTouchCount = touch.fingerId;
+						pressingFingerId = touch.fingerId;
 					}		
 				}else if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled){
-					if (touch.fingerId == myTouchCount) {
-						myTouchCount = -1;
+					if (touch.fingerId == pressingFingerId) {
+						pressingFingerId = -1;
 						gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 						PlayerPrefs.SetFloat("brake", 0);
 					}	

@@ -6,7 +6,7 @@ public class touchcamera : MonoBehaviour
 	private RaycastHit hit;
 	private Ray myRay;
 	public Touch touch;
-	private int myTouchCount = -1;
+	private int pressingFingerId = -1;
 	public AudioClip adio;
 	// Use this for initialization
 	void Start ()
@@ -25,24 +25,24 @@ public class touchcamera : MonoBehaviour
 				if (Physics.Raycast (myRay, out hit)) {
 					if (hit.collider.gameObject == this.gameObject) {
 						this.gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0.3f);
-						myTouchCount = touch.fingerId;
+						pressingFingerId = touch.fingerId;
 					}
 				}
 			}
 			if (Input.GetTouch (i).phase == TouchPhase.Canceled || Input.GetTouch (i).phase == TouchPhase.Ended) {
 				// The finger that pressed here counts wherever it lifts; other fingers don't.
-				if (touch.fingerId == myTouchCount) {
-					myTouchCount = -1;
+				if (touch.fingerId == pressingFingerId) {
+					pressingFingerId = -1;
 					this.gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1f);
 					// Cycles cam 0→1→2→3→0; any other stored value is left unchanged.
-					if (PlayerPrefs.GetInt ("cam") == (int)0) {
-						PlayerPrefs.SetInt ("cam", (int)1);
-					} else if (PlayerPrefs.GetInt ("cam") == (int)1) {
-						PlayerPrefs.SetInt ("cam", (int)2);
-					} else if (PlayerPrefs.GetInt ("cam") == (int)2) {
-						PlayerPrefs.SetInt ("cam", (int)3);
-					} else if (PlayerPrefs.GetInt ("cam") == (int)3) {
-						PlayerPrefs.SetInt ("cam", (int)0);
+					if (PlayerPrefs.GetInt ("cam") == 0) {
+						PlayerPrefs.SetInt ("cam", 1);
+					} else if (PlayerPrefs.GetInt ("cam") == 1) {
+						PlayerPrefs.SetInt ("cam", 2);
+					} else if (PlayerPrefs.GetInt ("cam") == 2) {
+						PlayerPrefs.SetInt ("cam", 3);
+					} else if (PlayerPrefs.GetInt ("cam") == 3) {
+						PlayerPrefs.SetInt ("cam", 0);
 					}      
 				}
 			}

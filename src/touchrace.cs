@@ -6,7 +6,7 @@ public class touchrace : MonoBehaviour
 	private RaycastHit hit;
 	private Ray myRay;
 	public Touch touch;
-	private int myTouchCount = -1;
+	private int pressingFingerId = -1;
 	public AudioClip adio;
 	// Use this for initialization
 	void Start ()
@@ -26,24 +26,24 @@ public class touchrace : MonoBehaviour
 				if (Input.GetTouch (i).phase == TouchPhase.Began) {
 					if (hit.collider.gameObject == this.gameObject) {
 						this.gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0.3f);
-						myTouchCount = touch.fingerId;
+						pressingFingerId = touch.fingerId;
 						// gearState 0 gives throttle 0, 1 gives 1, 2 gives -1; other values leave
 						// throttle unchanged.
-						if (PlayerPrefs.GetInt ("gearState") == (int)0) {
-							PlayerPrefs.SetFloat ("throttle", (float)0);
-						} else if (PlayerPrefs.GetInt ("gearState") == (int)1) {
-							PlayerPrefs.SetFloat ("throttle", (float)1);
-						} else if (PlayerPrefs.GetInt ("gearState") == (int)2) {
-							PlayerPrefs.SetFloat ("throttle", (float)-1);
+						if (PlayerPrefs.GetInt ("gearState") == 0) {
+							PlayerPrefs.SetFloat ("throttle", 0);
+						} else if (PlayerPrefs.GetInt ("gearState") == 1) {
+							PlayerPrefs.SetFloat ("throttle", 1);
+						} else if (PlayerPrefs.GetInt ("gearState") == 2) {
+							PlayerPrefs.SetFloat ("throttle", -1);
 						}	
 					}
 				}
 				if (Input.GetTouch (i).phase == TouchPhase.Canceled || Input.GetTouch (i).phase == TouchPhase.Ended) {
-					if (touch.fingerId == myTouchCount) {
-						myTouchCount = -1;
+					if (touch.fingerId == pressingFingerId) {
+						pressingFingerId = -1;
 						this.gameObject.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1f);
 						// Throttle stays set while held and returns to zero whatever the gear.
-						PlayerPrefs.SetFloat ("throttle", (float)0);
+						PlayerPrefs.SetFloat ("throttle", 0);
 					}
 				}
 			}
