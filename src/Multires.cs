@@ -7,15 +7,15 @@ using UnityEngine;
 /// </summary>
 public class Multires : MonoBehaviour
 {
-	float x;
-	float y;
+	float designWidth;
+	float designHeight;
 	SpriteRenderer render;
 
 
 	void Start()
 	{
-		x = 800f;
-		y = 480f;
+		designWidth = 800f;
+		designHeight = 480f;
 
 		//Screen Dimensions
 		float screenWidth = Screen.width;
@@ -23,20 +23,17 @@ public class Multires : MonoBehaviour
 		//Lock to Landscape
 		Screen.orientation = ScreenOrientation.Landscape;
 
-		render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().GetComponent<Renderer>();
-		Vector3 widthHeight = Camera.main.WorldToScreenPoint(render.transform.localScale);
+		render = gameObject.GetComponent<SpriteRenderer>();
 		float scaleX = this.transform.localScale.x;
-		float scaleY = this.transform.localScale.y;
 
 		// Scale with 800:480
-		float newScaleX = scaleX * 480f / 800f * screenWidth / screenHeight;
-		float newScaleY = scaleY * 800f / 480f * screenWidth / screenHeight; 
+		float newScaleX = scaleX * designHeight / designWidth * screenWidth / screenHeight;
 
 		// The factor is 480/800 times the aspect: 1 at 800x480, about 1.067 at 1280x720. Only x
 		// scale and x position change.
 		this.transform.localScale = new Vector3(newScaleX, this.transform.localScale.y , this.transform.localScale.z);
 
-		float newX = this.transform.localPosition.x * 480f / 800f * screenWidth / screenHeight;
+		float newX = this.transform.localPosition.x * designHeight / designWidth * screenWidth / screenHeight;
 		this.transform.localPosition = new Vector3(newX, this.transform.localPosition.y , this.transform.localPosition.z);
 	}
 

@@ -77,16 +77,6 @@ namespace UnityEngine
 	{
 		const float halfHeight = 5;
 
-		public static Camera main
-		{
-			get
-			{
-				foreach (Component c in Host.components)
-					if (c is Camera cam && cam.tag == "MainCamera" && cam.gameObject.activeInHierarchy) return cam;
-				return null;
-			}
-		}
-
 		static float unit { get { return 2 * halfHeight / Screen.height; } }
 
 		public Ray ScreenPointToRay(Vector3 p)
