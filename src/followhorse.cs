@@ -19,7 +19,7 @@ public class followhorse : MonoBehaviour
 
     public int index;
 
-    private int temp;
+    private int vehicleIndex;
 
     private int count = -1;
 
@@ -32,11 +32,11 @@ public class followhorse : MonoBehaviour
         // Every scene load starts on preset 0, whatever view was stored before.
         PlayerPrefs.SetInt("cam", 0);
 
-        // Vehicle values 1 to 3 map to temp 0 to 2; any other value leaves temp at its default of
-        // 0.
-        if (PlayerPrefs.GetInt("Vehicle") == 1) temp = 0;
-        else if (PlayerPrefs.GetInt("Vehicle") == 2) temp = 1;
-        else if (PlayerPrefs.GetInt("Vehicle") == 3) temp = 2;
+        // Vehicle values 1 to 3 map to vehicleIndex 0 to 2; any other value leaves vehicleIndex at
+        // its default of 0.
+        if (PlayerPrefs.GetInt("Vehicle") == 1) vehicleIndex = 0;
+        else if (PlayerPrefs.GetInt("Vehicle") == 2) vehicleIndex = 1;
+        else if (PlayerPrefs.GetInt("Vehicle") == 3) vehicleIndex = 2;
     }
 
     public virtual void Update()
