@@ -6,7 +6,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One short test a job of ../shared/JOBS.md, on the example's scene.
+/// One short test for each thing the game does, on the example's scene.
 /// </summary>
 public class JobTests
 {

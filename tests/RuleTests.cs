@@ -3,7 +3,7 @@ using Xunit;
 using static JobTests;
 
 /// <summary>
-/// The rules and branches that the jobs rest on, each a different path.
+/// The rules and branches that the game's behaviour rests on, each a different path.
 /// </summary>
 public class RuleTests
 {
